@@ -40,7 +40,7 @@ public class ScoreManagerScript : MonoBehaviour {
 		textColor = new Color (textColor.r, textColor.g, textColor.b, 1);
 		textHideColor = new Color (textColor.r, textColor.g, textColor.b, 0);
 		OrbsText.color = textHideColor;
-	
+		StartCoroutine(DistanceCounter());
 	}
 	
 	// Update is called once per frame
