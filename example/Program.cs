@@ -8,8 +8,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 GameObject scene = MenuScene.Build();
-RunFrames();
-Show(scene.transform, string.Empty);
+RunFramesAndShow();
 string line;
 while ((line = Console.ReadLine()) != null) {
 	string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -22,8 +21,7 @@ while ((line = Console.ReadLine()) != null) {
 	} catch (Exception e) {
 		Console.WriteLine(e.GetType().Name + ": " + e.Message);
 	}
-	RunFrames();
-	Show(scene.transform, string.Empty);
+	RunFramesAndShow();
 }
 
 // Calls the member on the object or on the first of its components that has it, as a button would.
@@ -55,10 +53,12 @@ void Tap(string objectName, string member, string value){
 	Console.WriteLine(objectName + " has no member " + member + (value == null ? string.Empty : " taking a value"));
 }
 
-// Frames until the coroutines end, four simulated seconds at most.
-void RunFrames(){
+// Frames until the coroutines end, four simulated seconds at most, then what the panels show.
+void RunFramesAndShow(){
 	for (int frame = 0; frame < 200 && Engine.RunFrame(); frame++) {
 	}
+	Show(scene.transform, string.Empty);
+	Console.WriteLine("--");
 }
 
 // What the open panels show: each active Text's text and each active Image's sprite.
@@ -75,6 +75,4 @@ void Show(Transform parent, string path){
 			Console.WriteLine(path + child.name + ": [" + image.sprite.name + "]");
 		Show(child.transform, path + child.name + "/");
 	}
-	if (path.Length == 0)
-		Console.WriteLine("--");
 }
