@@ -57,7 +57,7 @@ public class LevelSelectionUiScript : MonoBehaviour {
 		if (currentSelected == -1) {
 			currentSelected = 0;	
 		}
-		InitializeStastitics ();
+		InitializeStatistics ();
 	}
 	
 	// Update is called once per frame
@@ -66,9 +66,9 @@ public class LevelSelectionUiScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Initializes the stastitics.
+	/// Initializes the statistics.
 	/// </summary>
-	private void InitializeStastitics(){
+	private void InitializeStatistics(){
 		// levelDetail and the level data must have at least as many entries as levelStatus.
 		for (int i=0; i<levelStatus.Length; i++) {
 			Text coinTextTemp=levelDetail[i].transform.FindChild ("Coin-Text").GetComponent<Text> ();
@@ -121,7 +121,7 @@ public class LevelSelectionUiScript : MonoBehaviour {
 
 		}
 
-		InitializeStastitics ();
+		InitializeStatistics ();
 	}
 
 	public void OnNextButtonClick(){

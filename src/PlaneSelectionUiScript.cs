@@ -36,7 +36,7 @@ public class PlaneSelectionUiScript : MonoBehaviour
 	}
 
 	void OnEnable(){
-		InitializeStastitics ();
+		InitializeStatistics ();
 	}
 	
 	void Update()
@@ -47,7 +47,7 @@ public class PlaneSelectionUiScript : MonoBehaviour
 	/// Slot i maps to inventory item 6 + i, so slot 0 is item 6. Unlocked slots hide their lock
 	/// icon and price detail. Locked slots show the lock sprite and their orb price.
 	/// </summary>
-	private void InitializeStastitics(){
+	private void InitializeStatistics(){
 		currentSelected = AeroplaneSelectorScript.Instance.CurrentAeroplane;
 		for (int i = 0; i < levelStatus.Length; i++) {
 			Text textCoin = levelDetail[i].transform.FindChild("Coin-Text").GetComponent<Text>();
@@ -97,7 +97,7 @@ public class PlaneSelectionUiScript : MonoBehaviour
 			InventoryManagerScript.Instance.UnloackItem (6 + index);
 			ScoreManagerScript.Instance.TotalCoins -= InventoryManagerScript.Instance.GetItem (6 + index, "coin");
 		}
-		InitializeStastitics ();
+		InitializeStatistics ();
 	}
 	
 	public void BackButton()

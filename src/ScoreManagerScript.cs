@@ -21,7 +21,7 @@ public class ScoreManagerScript : MonoBehaviour {
 	private Color textColor;
 	private Color textHideColor;
 	
-	private bool isStartDistanceCointer = true;
+	private bool isStartDistanceCounter = true;
 	
 	// Use this for initialization
 	void Awake () {
@@ -261,10 +261,10 @@ public class ScoreManagerScript : MonoBehaviour {
 	
 	public bool IsStartDistanceCounter {
 		get {
-			return isStartDistanceCointer; 
+			return isStartDistanceCounter; 
 		}
 		set {
-			isStartDistanceCointer = value;
+			isStartDistanceCounter = value;
 		}
 	}
 	
@@ -276,7 +276,7 @@ public class ScoreManagerScript : MonoBehaviour {
 	IEnumerator DistanceCounter()
 	{
 		while (true) {
-			if(isStartDistanceCointer){
+			if(isStartDistanceCounter){
 				Distance++;
 			}
 			yield return new WaitForSeconds(0.1f);

@@ -4,7 +4,7 @@ using UnityEngine.Advertisements;
 public class UnityAdsManager : MonoBehaviour {
 
 	
-	private static UnityAdsManager unityAdsIntance;
+	private static UnityAdsManager unityAdsInstance;
 	
 	public UnityAdsShowOption UnityAdsResult;
 	
@@ -15,7 +15,7 @@ public class UnityAdsManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
-		unityAdsIntance = this;
+		unityAdsInstance = this;
 	}
 	
 	void Start () {
@@ -80,7 +80,7 @@ public class UnityAdsManager : MonoBehaviour {
 	
 	public  static UnityAdsManager Instance{
 		get{
-			return unityAdsIntance;
+			return unityAdsInstance;
 		}
 	} 
 	
