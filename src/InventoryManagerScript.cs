@@ -61,8 +61,7 @@ public class InventoryManagerScript : MonoBehaviour {
 	/// <returns>The no of item.</returns>
 	/// <param name="itemString">Item string.</param>
 	private int GetNoOfItem(string itemString){
-		int returnValue=int.Parse(itemString.Split('=')[1]);
-		return returnValue;
+		return int.Parse(itemString.Split('=')[1]);
 	}
 
 	#endregion;
@@ -76,17 +75,15 @@ public class InventoryManagerScript : MonoBehaviour {
 		bool returnValue =false;
 		string[] tempArray=itemUnlockArray[index].Split(',');
 
-		int totalConditionWitRequireResorceSatisfied=0;
-
 		for(int j=0;j<tempArray.Length;j++){
 
-			if(GetItemName(tempArray[j]).ToString()=="coin" && GetNoOfItem(tempArray[j])<= ScoreManagerScript.Instance.Coin){
+			if(GetItemName(tempArray[j])=="coin" && GetNoOfItem(tempArray[j])<= ScoreManagerScript.Instance.Coin){
 				returnValue=true;
-			}else if(GetItemName(tempArray[j]).ToString()=="killEnemy" && GetNoOfItem(tempArray[j])<=ScoreManagerScript.Instance.TotalKillEnemy){
+			}else if(GetItemName(tempArray[j])=="killEnemy" && GetNoOfItem(tempArray[j])<=ScoreManagerScript.Instance.TotalKillEnemy){
 				returnValue=true;
-			}else if(GetItemName(tempArray[j]).ToString()=="flip" && GetNoOfItem(tempArray[j])<=ScoreManagerScript.Instance.TotalBackFlip){
+			}else if(GetItemName(tempArray[j])=="flip" && GetNoOfItem(tempArray[j])<=ScoreManagerScript.Instance.TotalBackFlip){
 				returnValue=true;
-			}else if(GetItemName(tempArray[j]).ToString()=="jump" && GetNoOfItem(tempArray[j])<= ScoreManagerScript.Instance.TotalJumps){
+			}else if(GetItemName(tempArray[j])=="jump" && GetNoOfItem(tempArray[j])<= ScoreManagerScript.Instance.TotalJumps){
 				returnValue=true;
 			}
 			else{
@@ -111,7 +108,7 @@ public class InventoryManagerScript : MonoBehaviour {
 		int returnValue = 0;
 		for(int j=0;j<tempArray.Length;j++){
 			
-			if(GetItemName(tempArray[j]).ToString()==key){
+			if(GetItemName(tempArray[j])==key){
 				returnValue= GetNoOfItem(tempArray[j]);
 				break;
 			}
