@@ -175,8 +175,8 @@ public class LevelSelectionUiScript : MonoBehaviour {
 		isMoving = false;
 	}
 	/// <summary>
-	/// Interpolation can pass 1 on the last frame, so the final position may overshoot to by up to
-	/// one frame's step.
+	/// Interpolation can pass 1 on the last frame; Mathf.Lerp clamps, so the final position lands
+	/// exactly on to.
 	/// </summary>
 	IEnumerator Move(GameObject obj, float from, float to, float time, bool isInX = true){
 		float rate = 1.0f / time;
